@@ -1,0 +1,23 @@
+namespace Privenex.Operaciones.Datos.Migrations {
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+[GeneratedCode("EntityFramework.Migrations", "6.1.1-30725")]
+public sealed partial class InitialCreate18 : IMigrationMetadata {
+    private readonly ResourceManager Resources = new ResourceManager(typeof(InitialCreate18));
+    
+    string IMigrationMetadata.Id {
+        get { return "201501291942130_InitialCreate18"; }
+    }
+    
+    string IMigrationMetadata.Source {
+        get { return null; }
+    }
+    
+    string IMigrationMetadata.Target {
+        get { return Resources.GetString("Target"); }
+    }
+}
+}

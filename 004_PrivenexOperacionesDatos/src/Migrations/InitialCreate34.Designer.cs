@@ -1,0 +1,25 @@
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+namespace Privenex.Operaciones.Datos.Migrations
+{
+    public sealed partial class InitialCreate34 : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(InitialCreate34));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201503061327516_InitialCreate34"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Data.Entity.Migrations;
+
+namespace Privenex.Operaciones.Datos.Migrations
+{
+    public sealed partial class InitialCreate34 : DbMigration
+    {
+        public override void Up()
+        {
+            // Non-nullable with no default, so rows already in Bloqueo get zero, which fails the
+            // foreign key on Despacho.
+            AddColumn("dbo.Bloqueo", "Despacho_ID", c => c.Int(nullable: false));
+            AddForeignKey("dbo.Bloqueo", "Despacho_ID", "dbo.Despacho", "ID");
+            CreateIndex("dbo.Bloqueo", "Despacho_ID");
+        }
+        
+        public override void Down()
+        {
+            // Reverse of Up: index and key go before the column.
+            DropIndex("dbo.Bloqueo", new[] { "Despacho_ID" });
+            DropForeignKey("dbo.Bloqueo", "Despacho_ID", "dbo.Despacho");
+            DropColumn("dbo.Bloqueo", "Despacho_ID");
+        }
+    }
+}
