@@ -318,7 +318,7 @@ namespace Privenex.Operaciones.Datos.DA
 
             try
             {
-                var connection = BaseDatos.ConnectionFactory.getInstancia.getConnection();
+                var connection = ConnectionFactory.getInstancia.getConnection();
                 using (var conexion = new SqlConnection(connection.ConnectionString))
 
                 using (var command = new SqlCommand())
