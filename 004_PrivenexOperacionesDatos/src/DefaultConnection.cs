@@ -55,6 +55,11 @@ namespace Privenex.Operaciones.Datos
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+
+            // Despachante has no collection of companies, so the many-to-many link with Empresa
+            // (join table EmpresaDespachante) is declared here; conventions alone would give a
+            // one-to-many with an Empresa_ID column on Despachante.
+            modelBuilder.Entity<Empresa>().HasMany(e => e.Despachantes).WithMany();
         }
     }
 }
