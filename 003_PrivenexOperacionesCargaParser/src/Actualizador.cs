@@ -190,7 +190,7 @@ namespace Privenex.Operaciones.Carga.Parser
                         {
                             Bloqueo = new Bloqueo();
                             Bloqueo.DescripcionRech = HB.DescripcionRech;
-                            Bloqueo.DescripcionRech = HB.DescripcionRechPart;
+                            Bloqueo.DescripcionRechPart = HB.DescripcionRechPart;
                             Bloqueo.Entidad = Entidad;
                             Bloqueo.Estado = EstadoBloqueo;
                             DateTime Fecha;
@@ -226,12 +226,12 @@ namespace Privenex.Operaciones.Carga.Parser
                                 Bloqueo.MostrarMotivo = false;
                             }
                             Bloqueo.Tipo = TipoBloqueo;
-                            db.Bloqueos.Add(Bloqueo);
+                            Despacho.Bloqueos.Add(Bloqueo);
                         }
                         else
                         {
                             Bloqueo.DescripcionRech = HB.DescripcionRech;
-                            Bloqueo.DescripcionRech = HB.DescripcionRechPart;
+                            Bloqueo.DescripcionRechPart = HB.DescripcionRechPart;
                             Bloqueo.Entidad = Entidad;
                             Bloqueo.Estado = EstadoBloqueo;
                             DateTime Fecha;
@@ -261,10 +261,8 @@ namespace Privenex.Operaciones.Carga.Parser
 
                         #region Cambio de Estado Bloqueo
 
-                        // This lookup filters by type and state only, not by shipment. The first
-                        // shipment to reach a given type and state gets the change record, and
-                        // later shipments with the same pair get none.
-                        CambioEstadoBloqueo CambioEstadoBloqueo = db.CambiosEstadoBloqueo.Where(C => C.Tipo == TipoBloqueo && C.Estado == EstadoBloqueo).FirstOrDefault();
+                        // One change record per shipment, type and state, looked up by their keys.
+                        CambioEstadoBloqueo CambioEstadoBloqueo = db.CambiosEstadoBloqueo.Where(C => C.Tipo.ID == TipoBloqueo.ID && C.Estado.ID == EstadoBloqueo.ID && C.Despacho.ID == Despacho.ID).FirstOrDefault();
 
                         if (CambioEstadoBloqueo == null)
                         {
@@ -289,8 +287,8 @@ namespace Privenex.Operaciones.Carga.Parser
                         }
                         #endregion
                     }
-                    // This also runs when no shipment matched, which saves nothing. The history
-                    // row's Procesado flag is not set anywhere in this method.
+                    // This also runs when no shipment matched, which saves only the processed mark.
+                    HB.Procesado = true;
                     db.SaveChanges();
 
                 }

@@ -355,6 +355,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             foreach (Privenex.MOA.ParserXml.Bloqueo B in TO.listBloqueos)
                             {
                                 HistorialBloqueos HistorialBloqueos = new HistorialBloqueos();
+                                HistorialBloqueos.NroDespacho = TO.iddtext;
                                 HistorialBloqueos.CodigoBloqueo = B.codBloqueo;
                                 HistorialBloqueos.CodigoEstado = B.codEstadoInt;
                                 HistorialBloqueos.DescripcionBloqueo = B.descBloqueo;

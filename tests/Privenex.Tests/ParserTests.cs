@@ -1,0 +1,129 @@
+using System;
+using System.Data;
+using System.Linq;
+using Privenex.Operaciones.Carga.Parser;
+using Privenex.Operaciones.Datos;
+using Xunit;
+
+namespace Privenex.Tests
+{
+    public class ParserTests
+    {
+        private readonly int empresa = new Random().Next(100000, 999999);
+        private readonly string prefijo = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        private int Encolar(int tipo, string cuerpo)
+        {
+            return SqlFactory.getConsultaAFIPDA().Insertar(7, empresa, "<Respuesta>" + cuerpo + "</Respuesta>", tipo, null, null, "20111111112", "30222222223");
+        }
+
+        private static string Declaracion(string nro, string estado, string fechaEstado)
+        {
+            return "<Declaracion><Valor>" + nro + "</Valor><Estado>" + estado + "</Estado><FechaEstado>" + fechaEstado +
+                "</FechaEstado><FechaOficializacion>05/03/2020</FechaOficializacion><CuitDespa>20111111112</CuitDespa>" +
+                "<FobImporte>1.234,5</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo></Declaracion>";
+        }
+
+        private static DataTable Filas(string sql, params object[] valores)
+        {
+            return Db.Consultar(sql, valores);
+        }
+
+        [Fact]
+        public void Estados_CreanYActualizanElDespachoConSusCambiosDeEstado()
+        {
+            Encolar(1, Declaracion(prefijo + "A", "OFIC", "06/03/2020") + Declaracion(prefijo + "B", "PRES", ""));
+            Program.Main(new string[0]);
+            Encolar(1, Declaracion(prefijo + "A", "CANC", "09/03/2020"));
+            Program.Main(new string[0]);
+
+            DataTable despachos = Filas("SELECT * FROM Despacho WHERE NroDespacho LIKE @p0 ORDER BY NroDespacho", prefijo + "%");
+            Assert.Equal(2, despachos.Rows.Count);
+            DataRow a = despachos.Rows[0];
+            Assert.Equal("CANC", a["Estado"]);
+            Assert.Equal(empresa, a["Empresa_ID"]);
+            Assert.Equal(new DateTime(2020, 3, 5), a["FECHA_OFICIALIZACION"]);
+            Assert.Equal(1234.5f, a["FOB"]);
+            Assert.Equal(10.5f, a["PESO_BRUTO"]);
+            Assert.Equal(2, a["Tipo"]);
+
+            DataTable cambios = Filas("SELECT ESTADO, FECHA FROM EstadoDespacho WHERE DespachoID = @p0 ORDER BY FECHA", a["ID"]);
+            Assert.Equal(new[] { "OFIC", "CANC" }, cambios.Rows.Cast<DataRow>().Select(r => (string)r["ESTADO"]));
+            Assert.Equal(new DateTime(2020, 3, 9), cambios.Rows[1]["FECHA"]);
+            // Without a state date the change is dated by its query.
+            DataTable cambioB = Filas("SELECT E.FECHA FROM EstadoDespacho E WHERE E.DespachoID = @p0", despachos.Rows[1]["ID"]);
+            Assert.True((DateTime)cambioB.Rows[0]["FECHA"] > DateTime.Now.AddHours(-1));
+            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
+        }
+
+        [Fact]
+        public void Vencimientos_CarganLosItemsDelDespacho()
+        {
+            Encolar(1, Declaracion(prefijo, "OFIC", "06/03/2020"));
+            string item = "<SeguimientoDjai><iddtext>" + prefijo + "</iddtext><num_item>{0}</num_item><num_subitem>0</num_subitem>" +
+                "<fec_oficializa>05/03/2020</fec_oficializa><fec_vencimiento>05/09/2020</fec_vencimiento><uni_medida>KG</uni_medida>" +
+                "<ncm>8471.30</ncm><estado>VIGENTE</estado><declarado>1.500,25</declarado><disponible>{1}</disponible><codproducto>P{0}</codproducto></SeguimientoDjai>";
+            Encolar(4, string.Format(item, 1, "700,5") + string.Format(item, 2, "0"));
+            Program.Main(new string[0]);
+
+            DataTable items = Filas("SELECT I.*, D.ID AS DespachoReal FROM DespachoItems I JOIN Despacho D ON D.ID = I.Despacho_ID WHERE I.NroDespacho = @p0 ORDER BY NroItem", prefijo);
+            Assert.Equal(2, items.Rows.Count);
+            DataRow uno = items.Rows[0];
+            Assert.Equal(new DateTime(2020, 9, 5), uno["FechaVencimiento"]);
+            Assert.Equal(new DateTime(2020, 3, 5), uno["FechaOficializacion"]);
+            Assert.Equal(1500.25m, Convert.ToDecimal(uno["Declarado"]));
+            Assert.Equal(700.5m, Convert.ToDecimal(items.Rows[0]["Disponible"]));
+            Assert.Equal("VIGENTE", uno["Estado"]);
+            Assert.Equal("P1", uno["CodProducto"]);
+            Assert.Equal(empresa, uno["Empresa_ID"]);
+            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachosItems WHERE NroDespacho = @p0 AND Procesado = 0", prefijo).Rows.Count);
+        }
+
+        [Fact]
+        public void Bloqueos_SeAplicanACadaDespachoConSuCambioDeEstado()
+        {
+            Encolar(1, Declaracion(prefijo + "A", "OFIC", "06/03/2020") + Declaracion(prefijo + "B", "OFIC", "06/03/2020"));
+            string bloqueo = "<TercerosOrganismos><iddtext>{0}</iddtext><fvencimiento>20/12/2020</fvencimiento><Bloqueo><codBloqueo>" + prefijo +
+                "</codBloqueo><descBloqueo>Intervención</descBloqueo><codEstadoInt>{1}</codEstadoInt><descEstadoInt>Estado {1}</descEstadoInt>" +
+                "<entidadbloq>SENASA</entidadbloq><fInterv>2020-03-10</fInterv><mostrarMotivo>S</mostrarMotivo><descRech>Motivo</descRech>" +
+                "<descRech_part>Parcial</descRech_part></Bloqueo></TercerosOrganismos>";
+            Encolar(5, string.Format(bloqueo, prefijo + "A", "1") + string.Format(bloqueo, prefijo + "B", "1"));
+            Program.Main(new string[0]);
+            Encolar(5, string.Format(bloqueo, prefijo + "A", "2"));
+            Program.Main(new string[0]);
+
+            string consulta = "SELECT B.*, E.Codigo AS EstadoCodigo, N.Nombre AS Entidad, T.Codigo AS TipoCodigo FROM Bloqueo B JOIN Despacho D ON D.ID = B.DespachoID " +
+                "JOIN EstadoBloqueo E ON E.ID = B.EstadoID JOIN EntidadBloqueo N ON N.ID = B.EntidadID JOIN TipoBloqueo T ON T.ID = B.TipoID WHERE D.NroDespacho = @p0";
+            DataTable a = Filas(consulta, prefijo + "A"), b = Filas(consulta, prefijo + "B");
+            Assert.Equal(1, a.Rows.Count);
+            Assert.Equal("2", a.Rows[0]["EstadoCodigo"]);
+            Assert.Equal("1", b.Rows[0]["EstadoCodigo"]);
+            Assert.Equal(prefijo, b.Rows[0]["TipoCodigo"]);
+            Assert.Equal("SENASA", b.Rows[0]["Entidad"]);
+            Assert.Equal("Motivo", b.Rows[0]["DescripcionRech"]);
+            Assert.Equal("Parcial", b.Rows[0]["DescripcionRechPart"]);
+            Assert.Equal(true, b.Rows[0]["MostrarMotivo"]);
+            Assert.Equal(new DateTime(2020, 3, 10), b.Rows[0]["FechaIntervencion"]);
+
+            string cambios = "SELECT E.Codigo FROM CambioEstadoBloqueo C JOIN Despacho D ON D.ID = C.Despacho_ID JOIN EstadoBloqueo E ON E.ID = C.Estado_ID WHERE D.NroDespacho = @p0 ORDER BY E.Codigo";
+            Assert.Equal(new[] { "1", "2" }, Filas(cambios, prefijo + "A").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(new[] { "1" }, Filas(cambios, prefijo + "B").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(0, Filas("SELECT * FROM HistorialBloqueos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
+        }
+
+        [Fact]
+        public void ConsultasConErrorOFallidas_SeMarcanOQuedanRegistradas()
+        {
+            int conError = Encolar(1, "<Error><Codigo>12</Codigo></Error>" + Declaracion(prefijo + "E", "OFIC", ""));
+            int rota = SqlFactory.getConsultaAFIPDA().Insertar(7, empresa, "<Respuesta><Declaracion>", 1, null, null, "", "");
+            Encolar(1, Declaracion(prefijo + "OK", "OFIC", ""));
+            Program.Main(new string[0]);
+
+            Assert.True(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(conError).Procesado);
+            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachos WHERE ConsultaID = @p0", conError).Rows.Count);
+            Assert.False(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(rota).Procesado);
+            Assert.Equal(1, Filas("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", rota).Rows.Count);
+            Assert.Equal(1, Filas("SELECT * FROM Despacho WHERE NroDespacho = @p0", prefijo + "OK").Rows.Count);
+        }
+    }
+}
