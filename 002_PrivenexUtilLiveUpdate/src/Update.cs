@@ -4,11 +4,14 @@ using System.Net;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
+using System.Configuration;
 
 namespace Privenex.Util.LiveUpdate
 {
     public class Update
     {
+        // Address of the update server: appSettings "servidorActualizacion" of the program's config file.
+        static readonly string Servidor = ConfigurationManager.AppSettings["servidorActualizacion"] ?? "http://updates.example/sistemas/clientes/";
         string _bufferXml = null;
         bool loadXml = false;
         String _Folder = "";
@@ -19,12 +22,12 @@ namespace Privenex.Util.LiveUpdate
         }
         public String loadXmlFromUrlDebug()
         {
-            return loadXmlFrom("http://updates.example/sistemas/clientes/"+_Folder+"/ActualizacionDebug/versionapp.xml");
+            return loadXmlFrom(Servidor+_Folder+"/ActualizacionDebug/versionapp.xml");
         }
         
         public String loadXmlFromUrl()
         {
-            return loadXmlFrom("http://updates.example/sistemas/clientes/"+_Folder+"/Actualizacion/versionapp.xml");
+            return loadXmlFrom(Servidor+_Folder+"/Actualizacion/versionapp.xml");
         }
 
         private string loadXmlFrom (string url){
@@ -33,6 +36,7 @@ namespace Privenex.Util.LiveUpdate
                 HttpWebRequest req = WebRequest.Create(url) as HttpWebRequest;
                 req.Method = "POST";
                 req.ContentType = "application/x-www-form-urlencoded";
+                req.ContentLength = 0; // Mono sends no Content-Length for an empty POST otherwise (411 Length Required)
 
                 HttpWebResponse response = (HttpWebResponse)req.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
