@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Privenex.Util.LiveUpdate;
 using Xunit;
@@ -73,6 +74,25 @@ namespace Privenex.Tests
             Update update = new Update { Folder = "Cliente" };
             Assert.Null(update.loadXmlFromUrl());
             Assert.Null(update.parseXml());
+        }
+
+        [Fact]
+        public void executeIExplore_HandsTheAddressToIexplore()
+        {
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+            string log = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("IEXPLORE_LOG", log);
+
+            Helper.executeIExplore("http://127.0.0.1/setup.exe");
+
+            string got = "";
+            for (int i = 0; i < 50 && !got.EndsWith("\n"); i++)
+            {
+                Thread.Sleep(100);
+                if (File.Exists(log)) got = File.ReadAllText(log);
+            }
+            Assert.Equal("http://127.0.0.1/setup.exe\n", got);
         }
     }
 }
