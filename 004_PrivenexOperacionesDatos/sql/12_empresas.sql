@@ -4,6 +4,14 @@
 -- Filtros numéricos de los sp_*LoadDynamically: NULL o 0 = sin filtro.
 -- Paginado: Pagina empieza en 1 (un valor menor cuenta como 1).
 
+-- Añadido al esquema: al borrar un despachante o un CUIT de AFIP se borran sus vínculos con las
+-- empresas en cascada (como en las tablas de unión de EF en SQL Server), así el borrado informa
+-- sólo las filas del despachante o del CUIT.
+ALTER TABLE EmpresaDespachante ADD CONSTRAINT FK_EmpresaDespachante_Despachante
+    FOREIGN KEY (Despachante_CUIT_DESPACHANTE) REFERENCES Despachante (CUIT_DESPACHANTE) ON DELETE CASCADE;
+ALTER TABLE CuitAFIPEmpresa ADD CONSTRAINT FK_CuitAFIPEmpresa_CuitAFIP
+    FOREIGN KEY (CuitAFIP_ID) REFERENCES CuitAFIP (ID) ON DELETE CASCADE;
+
 DELIMITER $$
 
 -- ---------------------------------------------------------------------------------------
@@ -309,7 +317,6 @@ END $$
 DROP PROCEDURE IF EXISTS sp_DespachanteDelete $$
 CREATE PROCEDURE sp_DespachanteDelete(IN p_CUIT_DESPACHANTE VARCHAR(128))
 BEGIN
-    DELETE FROM EmpresaDespachante WHERE Despachante_CUIT_DESPACHANTE = p_CUIT_DESPACHANTE;
     DELETE FROM Despachante WHERE CUIT_DESPACHANTE = p_CUIT_DESPACHANTE;
 END $$
 
@@ -539,7 +546,6 @@ END $$
 DROP PROCEDURE IF EXISTS EliminarCuitAFIP $$
 CREATE PROCEDURE EliminarCuitAFIP(IN p_ID INT)
 BEGIN
-    DELETE FROM CuitAFIPEmpresa WHERE CuitAFIP_ID = p_ID;
     DELETE FROM CuitAFIP WHERE ID = p_ID;
 END $$
 
@@ -562,7 +568,6 @@ END $$
 DROP PROCEDURE IF EXISTS sp_CuitAFIPDelete $$
 CREATE PROCEDURE sp_CuitAFIPDelete(IN p_ID INT)
 BEGIN
-    DELETE FROM CuitAFIPEmpresa WHERE CuitAFIP_ID = p_ID;
     DELETE FROM CuitAFIP WHERE ID = p_ID;
 END $$
 
