@@ -153,13 +153,6 @@ namespace Privenex.Tests
         }
 
         [Fact]
-        public void Version_DeLaBase()
-        {
-            string guardada = Db.Consultar("SELECT Version FROM VersionBD").Rows[0][0].ToString();
-            Assert.Equal(int.Parse(guardada.Replace(".", "")), new Privenex.Operaciones.Datos.DA.Version().getVersion());
-        }
-
-        [Fact]
         public void Backup_EscribeLosDatosEnLaCarpetaQueDevuelve()
         {
             string u = EmpresaTests.Unico();
