@@ -24,11 +24,6 @@ namespace Privenex.Tests
                 "<FobImporte>1.234,5</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo></Declaracion>";
         }
 
-        private static DataTable Filas(string sql, params object[] valores)
-        {
-            return Db.Consultar(sql, valores);
-        }
-
         [Fact]
         public void Estados_CreanYActualizanElDespachoConSusCambiosDeEstado()
         {
@@ -37,7 +32,7 @@ namespace Privenex.Tests
             Encolar(1, Declaracion(prefijo + "A", "CANC", "09/03/2020"));
             Program.Main(new string[0]);
 
-            DataTable despachos = Filas("SELECT * FROM Despacho WHERE NroDespacho LIKE @p0 ORDER BY NroDespacho", prefijo + "%");
+            DataTable despachos = Db.Consultar("SELECT * FROM Despacho WHERE NroDespacho LIKE @p0 ORDER BY NroDespacho", prefijo + "%");
             Assert.Equal(2, despachos.Rows.Count);
             DataRow a = despachos.Rows[0];
             Assert.Equal("CANC", a["Estado"]);
@@ -47,13 +42,13 @@ namespace Privenex.Tests
             Assert.Equal(10.5f, a["PESO_BRUTO"]);
             Assert.Equal(2, a["Tipo"]);
 
-            DataTable cambios = Filas("SELECT ESTADO, FECHA FROM EstadoDespacho WHERE DespachoID = @p0 ORDER BY FECHA", a["ID"]);
+            DataTable cambios = Db.Consultar("SELECT ESTADO, FECHA FROM EstadoDespacho WHERE DespachoID = @p0 ORDER BY FECHA", a["ID"]);
             Assert.Equal(new[] { "OFIC", "CANC" }, cambios.Rows.Cast<DataRow>().Select(r => (string)r["ESTADO"]));
             Assert.Equal(new DateTime(2020, 3, 9), cambios.Rows[1]["FECHA"]);
             // Without a state date the change is dated by its query.
-            DataTable cambioB = Filas("SELECT E.FECHA FROM EstadoDespacho E WHERE E.DespachoID = @p0", despachos.Rows[1]["ID"]);
+            DataTable cambioB = Db.Consultar("SELECT E.FECHA FROM EstadoDespacho E WHERE E.DespachoID = @p0", despachos.Rows[1]["ID"]);
             Assert.True((DateTime)cambioB.Rows[0]["FECHA"] > DateTime.Now.AddHours(-1));
-            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
+            Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialDespachos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
         }
 
         [Fact]
@@ -66,7 +61,7 @@ namespace Privenex.Tests
             Encolar(4, string.Format(item, 1, "700,5") + string.Format(item, 2, "0"));
             Program.Main(new string[0]);
 
-            DataTable items = Filas("SELECT I.*, D.ID AS DespachoReal FROM DespachoItems I JOIN Despacho D ON D.ID = I.Despacho_ID WHERE I.NroDespacho = @p0 ORDER BY NroItem", prefijo);
+            DataTable items = Db.Consultar("SELECT I.*, D.ID AS DespachoReal FROM DespachoItems I JOIN Despacho D ON D.ID = I.Despacho_ID WHERE I.NroDespacho = @p0 ORDER BY NroItem", prefijo);
             Assert.Equal(2, items.Rows.Count);
             DataRow uno = items.Rows[0];
             Assert.Equal(new DateTime(2020, 9, 5), uno["FechaVencimiento"]);
@@ -76,7 +71,7 @@ namespace Privenex.Tests
             Assert.Equal("VIGENTE", uno["Estado"]);
             Assert.Equal("P1", uno["CodProducto"]);
             Assert.Equal(empresa, uno["Empresa_ID"]);
-            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachosItems WHERE NroDespacho = @p0 AND Procesado = 0", prefijo).Rows.Count);
+            Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialDespachosItems WHERE NroDespacho = @p0 AND Procesado = 0", prefijo).Rows.Count);
         }
 
         [Fact]
@@ -94,7 +89,7 @@ namespace Privenex.Tests
 
             string consulta = "SELECT B.*, E.Codigo AS EstadoCodigo, N.Nombre AS Entidad, T.Codigo AS TipoCodigo FROM Bloqueo B JOIN Despacho D ON D.ID = B.DespachoID " +
                 "JOIN EstadoBloqueo E ON E.ID = B.EstadoID JOIN EntidadBloqueo N ON N.ID = B.EntidadID JOIN TipoBloqueo T ON T.ID = B.TipoID WHERE D.NroDespacho = @p0";
-            DataTable a = Filas(consulta, prefijo + "A"), b = Filas(consulta, prefijo + "B");
+            DataTable a = Db.Consultar(consulta, prefijo + "A"), b = Db.Consultar(consulta, prefijo + "B");
             Assert.Equal(1, a.Rows.Count);
             Assert.Equal("2", a.Rows[0]["EstadoCodigo"]);
             Assert.Equal("1", b.Rows[0]["EstadoCodigo"]);
@@ -106,9 +101,9 @@ namespace Privenex.Tests
             Assert.Equal(new DateTime(2020, 3, 10), b.Rows[0]["FechaIntervencion"]);
 
             string cambios = "SELECT E.Codigo FROM CambioEstadoBloqueo C JOIN Despacho D ON D.ID = C.Despacho_ID JOIN EstadoBloqueo E ON E.ID = C.Estado_ID WHERE D.NroDespacho = @p0 ORDER BY E.Codigo";
-            Assert.Equal(new[] { "1", "2" }, Filas(cambios, prefijo + "A").Rows.Cast<DataRow>().Select(r => (string)r[0]));
-            Assert.Equal(new[] { "1" }, Filas(cambios, prefijo + "B").Rows.Cast<DataRow>().Select(r => (string)r[0]));
-            Assert.Equal(0, Filas("SELECT * FROM HistorialBloqueos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
+            Assert.Equal(new[] { "1", "2" }, Db.Consultar(cambios, prefijo + "A").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(new[] { "1" }, Db.Consultar(cambios, prefijo + "B").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialBloqueos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
         }
 
         [Fact]
@@ -120,10 +115,10 @@ namespace Privenex.Tests
             Program.Main(new string[0]);
 
             Assert.True(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(conError).Procesado);
-            Assert.Equal(0, Filas("SELECT * FROM HistorialDespachos WHERE ConsultaID = @p0", conError).Rows.Count);
+            Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialDespachos WHERE ConsultaID = @p0", conError).Rows.Count);
             Assert.False(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(rota).Procesado);
-            Assert.Equal(1, Filas("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", rota).Rows.Count);
-            Assert.Equal(1, Filas("SELECT * FROM Despacho WHERE NroDespacho = @p0", prefijo + "OK").Rows.Count);
+            Assert.Equal(1, Db.Consultar("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", rota).Rows.Count);
+            Assert.Equal(1, Db.Consultar("SELECT * FROM Despacho WHERE NroDespacho = @p0", prefijo + "OK").Rows.Count);
         }
     }
 }
