@@ -4,6 +4,7 @@ using log4net;
 using Privenex.Util.Log;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Privenex.Operaciones.Modelo.Vistas;
 
@@ -16,6 +17,11 @@ namespace Privenex.Operaciones.Carga.Parser
     /// </summary>
     public class Actualizador
     {
+        /// <summary>
+        /// Hold dates are kept as the XML's text and read in Spanish format, as ParserConsulta reads
+        /// the other dates.
+        /// </summary>
+        private CultureInfo CulturaEspañol = new CultureInfo("es-ES");
         
         /// <summary>
         /// Runs states, then expiry dates, then holds. A failure in one row never stops the later
@@ -196,7 +202,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             DateTime Fecha;
                             // A date that does not parse is stored as null rather than failing the
                             // row.
-                            if (DateTime.TryParse(HB.FechaIntervencion, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 Bloqueo.FechaIntervencion = Fecha;
                             }
@@ -206,7 +212,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             }
 
                             DateTime FechaVen;
-                            if (DateTime.TryParse(HB.FechaVencimiento, out FechaVen))
+                            if (DateTime.TryParse(HB.FechaVencimiento, CulturaEspañol, DateTimeStyles.None, out FechaVen))
                             {
                                 Bloqueo.FechaVencimiento = FechaVen;
                             }
@@ -236,7 +242,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             Bloqueo.Estado = EstadoBloqueo;
                             DateTime Fecha;
 
-                            if (DateTime.TryParse(HB.FechaIntervencion, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 Bloqueo.FechaIntervencion = Fecha;
                             }
@@ -274,7 +280,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             CambioEstadoBloqueo.Fecha = HB.Consulta.Fecha;
                             DateTime Fecha;
 
-                            if (DateTime.TryParse(HB.FechaIntervencion, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 CambioEstadoBloqueo.FechaIntervencion = Fecha;
                             }

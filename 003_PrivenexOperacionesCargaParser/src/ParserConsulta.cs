@@ -385,6 +385,7 @@ namespace Privenex.Operaciones.Carga.Parser
 
                     }
 
+                    SqlFactory.getConsultaAFIPDA().ConsultaAFIPProcesada(Consulta.ID);
 
                 }
                 catch (Exception)

@@ -51,18 +51,18 @@ CREATE PROCEDURE InsertarHistorialDespachos(IN p_CUIT_DESPACHANTE VARCHAR(255), 
     IN p_SEGURO_MONEDA VARCHAR(255), IN p_AGENTE_TRANSPORTE VARCHAR(255), IN p_NUMERO_TRANSPORTE VARCHAR(255),
     IN p_DOCUMENTO_TRANSPORTE VARCHAR(255), IN p_TOTAL_BULTOS FLOAT, IN p_PESO_BRUTO FLOAT, IN p_PESO_GUIA FLOAT,
     IN p_ConsultaID INT, IN p_Procesado TINYINT(1), IN p_DescripcionDespachante VARCHAR(255), IN p_DescripcionImpoExpo VARCHAR(255),
-    IN p_Destinacion VARCHAR(255), IN p_FechaArribo DATETIME, IN p_MedioTransporte VARCHAR(255), IN p_Tipo INT,
+    IN p_Destinacion VARCHAR(255), IN p_FechaArribo DATETIME, IN p_Manifiesto VARCHAR(255), IN p_MedioTransporte VARCHAR(255), IN p_Tipo INT,
     IN p_VencimientoTemporal DATETIME, IN p_MotivoDeAnulacion VARCHAR(255))
 BEGIN
     INSERT INTO HistorialDespachos (CUIT_DESPACHANTE, CUIT_IMPOEXPO, DescripcionDespachante, DescripcionImpoExpo, VIA,
         FECHA_OFICIALIZACION, FechaEstado, NroDespacho, Estado, CANAL, VENDEDOR, CondicionVenta, DescripcionCondicionVenta,
         FOB_MONEDA, FOB, FLETE_MONEDA, FLETE, SEGURO_MONEDA, SEGURO, AGENTE_TRANSPORTE, NUMERO_TRANSPORTE, DOCUMENTO_TRANSPORTE,
-        TOTAL_BULTOS, PESO_BRUTO, PESO_GUIA, ConsultaID, Procesado, Destinacion, FechaArribo, MedioTransporte, MotivoDeAnulacion,
+        TOTAL_BULTOS, PESO_BRUTO, PESO_GUIA, ConsultaID, Procesado, Destinacion, FechaArribo, Manifiesto, MedioTransporte, MotivoDeAnulacion,
         Tipo, VencimientoTemporal)
     VALUES (p_CUIT_DESPACHANTE, p_CUIT_IMPOEXPO, p_DescripcionDespachante, p_DescripcionImpoExpo, p_VIA,
         p_FECHA_OFICIALIZACION, p_FechaEstado, p_NroDespacho, p_Estado, p_CANAL, p_VENDEDOR, p_CondicionVenta, p_DescripcionCondicionVenta,
         p_FOB_MONEDA, p_FOB, p_FLETE_MONEDA, p_FLETE, p_SEGURO_MONEDA, p_SEGURO, p_AGENTE_TRANSPORTE, p_NUMERO_TRANSPORTE, p_DOCUMENTO_TRANSPORTE,
-        p_TOTAL_BULTOS, p_PESO_BRUTO, p_PESO_GUIA, p_ConsultaID, COALESCE(p_Procesado, 0), p_Destinacion, p_FechaArribo, p_MedioTransporte,
+        p_TOTAL_BULTOS, p_PESO_BRUTO, p_PESO_GUIA, p_ConsultaID, COALESCE(p_Procesado, 0), p_Destinacion, p_FechaArribo, p_Manifiesto, p_MedioTransporte,
         p_MotivoDeAnulacion, COALESCE(p_Tipo, 0), p_VencimientoTemporal);
 END $$
 

@@ -21,7 +21,7 @@ namespace Privenex.Tests
         {
             return "<Declaracion><Valor>" + nro + "</Valor><Estado>" + estado + "</Estado><FechaEstado>" + fechaEstado +
                 "</FechaEstado><FechaOficializacion>05/03/2020</FechaOficializacion><CuitDespa>20111111112</CuitDespa>" +
-                "<FobImporte>1.234,5</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo></Declaracion>";
+                "<FobImporte>1.234,5</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo><Manifiesto>M" + nro + "</Manifiesto></Declaracion>";
         }
 
         [Fact]
@@ -41,6 +41,7 @@ namespace Privenex.Tests
             Assert.Equal(1234.5f, a["FOB"]);
             Assert.Equal(10.5f, a["PESO_BRUTO"]);
             Assert.Equal(2, a["Tipo"]);
+            Assert.Equal("M" + prefijo + "A", a["Manifiesto"]);
 
             DataTable cambios = Db.Consultar("SELECT ESTADO, FECHA FROM EstadoDespacho WHERE DespachoID = @p0 ORDER BY FECHA", a["ID"]);
             Assert.Equal(new[] { "OFIC", "CANC" }, cambios.Rows.Cast<DataRow>().Select(r => (string)r["ESTADO"]));
@@ -80,12 +81,15 @@ namespace Privenex.Tests
             Encolar(1, Declaracion(prefijo + "A", "OFIC", "06/03/2020") + Declaracion(prefijo + "B", "OFIC", "06/03/2020"));
             string bloqueo = "<TercerosOrganismos><iddtext>{0}</iddtext><fvencimiento>20/12/2020</fvencimiento><Bloqueo><codBloqueo>" + prefijo +
                 "</codBloqueo><descBloqueo>Intervención</descBloqueo><codEstadoInt>{1}</codEstadoInt><descEstadoInt>Estado {1}</descEstadoInt>" +
-                "<entidadbloq>SENASA</entidadbloq><fInterv>2020-03-10</fInterv><mostrarMotivo>S</mostrarMotivo><descRech>Motivo</descRech>" +
+                "<entidadbloq>SENASA</entidadbloq><fInterv>20/03/2020</fInterv><mostrarMotivo>S</mostrarMotivo><descRech>Motivo</descRech>" +
                 "<descRech_part>Parcial</descRech_part></Bloqueo></TercerosOrganismos>";
             Encolar(5, string.Format(bloqueo, prefijo + "A", "1") + string.Format(bloqueo, prefijo + "B", "1"));
             Program.Main(new string[0]);
             Encolar(5, string.Format(bloqueo, prefijo + "A", "2"));
             Program.Main(new string[0]);
+            // A run with nothing new queued parses no hold query again.
+            Program.Main(new string[0]);
+            Assert.Equal(3, Db.Consultar("SELECT * FROM HistorialBloqueos WHERE NroDespacho LIKE @p0", prefijo + "%").Rows.Count);
 
             string consulta = "SELECT B.*, E.Codigo AS EstadoCodigo, N.Nombre AS Entidad, T.Codigo AS TipoCodigo FROM Bloqueo B JOIN Despacho D ON D.ID = B.DespachoID " +
                 "JOIN EstadoBloqueo E ON E.ID = B.EstadoID JOIN EntidadBloqueo N ON N.ID = B.EntidadID JOIN TipoBloqueo T ON T.ID = B.TipoID WHERE D.NroDespacho = @p0";
@@ -98,7 +102,8 @@ namespace Privenex.Tests
             Assert.Equal("Motivo", b.Rows[0]["DescripcionRech"]);
             Assert.Equal("Parcial", b.Rows[0]["DescripcionRechPart"]);
             Assert.Equal(true, b.Rows[0]["MostrarMotivo"]);
-            Assert.Equal(new DateTime(2020, 3, 10), b.Rows[0]["FechaIntervencion"]);
+            Assert.Equal(new DateTime(2020, 3, 20), b.Rows[0]["FechaIntervencion"]);
+            Assert.Equal(new DateTime(2020, 12, 20), b.Rows[0]["FechaVencimiento"]);
 
             string cambios = "SELECT E.Codigo FROM CambioEstadoBloqueo C JOIN Despacho D ON D.ID = C.Despacho_ID JOIN EstadoBloqueo E ON E.ID = C.Estado_ID WHERE D.NroDespacho = @p0 ORDER BY E.Codigo";
             Assert.Equal(new[] { "1", "2" }, Db.Consultar(cambios, prefijo + "A").Rows.Cast<DataRow>().Select(r => (string)r[0]));
@@ -110,11 +115,13 @@ namespace Privenex.Tests
         public void ConsultasConErrorOFallidas_SeMarcanOQuedanRegistradas()
         {
             int conError = Encolar(1, "<Error><Codigo>12</Codigo></Error>" + Declaracion(prefijo + "E", "OFIC", ""));
+            int bloqueoConError = Encolar(5, "<Error><Codigo>12</Codigo></Error>");
             int rota = SqlFactory.getConsultaAFIPDA().Insertar(7, empresa, "<Respuesta><Declaracion>", 1, null, null, "", "");
             Encolar(1, Declaracion(prefijo + "OK", "OFIC", ""));
             Program.Main(new string[0]);
 
             Assert.True(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(conError).Procesado);
+            Assert.True(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(bloqueoConError).Procesado);
             Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialDespachos WHERE ConsultaID = @p0", conError).Rows.Count);
             Assert.False(SqlFactory.getConsultaAFIPDA().SeleccionarPorID(rota).Procesado);
             Assert.Equal(1, Db.Consultar("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", rota).Rows.Count);

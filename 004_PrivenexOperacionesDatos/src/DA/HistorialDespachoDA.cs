@@ -96,6 +96,7 @@ namespace Privenex.Operaciones.Datos.DA
                     clsSQL.AgregarParametro("FechaArribo", historialDespacho.FechaArribo, ParameterDirection.Input);
                 }
 
+                clsSQL.AgregarParametro("Manifiesto", historialDespacho.Manifiesto, ParameterDirection.Input);
                 clsSQL.AgregarParametro("MedioTransporte", historialDespacho.MedioTransporte,     ParameterDirection.Input);
                 clsSQL.AgregarParametro("Tipo", historialDespacho.Tipo, ParameterDirection.Input);
                 if (historialDespacho.VencimientoTemporal != null)
@@ -115,8 +116,8 @@ namespace Privenex.Operaciones.Datos.DA
 
         /// <summary>
         /// Same insert as the entity overload, taking the fields one by one. It sends no Procesado,
-        /// so the procedure's default decides the flag, and Manifiesto is accepted but never added
-        /// as a parameter. Exceptions propagate directly with their stack trace intact.
+        /// so the procedure's default decides the flag. Exceptions propagate directly with their
+        /// stack trace intact.
         /// </summary>
         public void Insertar(string CUIT_DESPACHANTE,
             string CUIT_IMPOEXPO,
@@ -218,6 +219,7 @@ namespace Privenex.Operaciones.Datos.DA
                 clsSQL.AgregarParametro("FechaArribo", FechaArribo, ParameterDirection.Input);
             }
 
+            clsSQL.AgregarParametro("Manifiesto", Manifiesto, ParameterDirection.Input);
             clsSQL.AgregarParametro("MedioTransporte", MedioTransporte, ParameterDirection.Input);
             clsSQL.AgregarParametro("Tipo", Tipo, ParameterDirection.Input);
             if (VencimientoTemporal != null)
