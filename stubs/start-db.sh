@@ -44,6 +44,7 @@ innodb_buffer_pool_size=128M
 innodb_flush_log_at_trx_commit=2
 max_allowed_packet=64M
 max_connections=300
+max_prepared_stmt_count=1048576
 transaction-isolation=READ-COMMITTED
 EOF
 

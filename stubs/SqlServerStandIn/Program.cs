@@ -55,7 +55,7 @@ namespace SqlServerStandIn
         readonly int id = Interlocked.Increment(ref nextId);
         MySqlConnection my; string database = "";
         int packetSize = 4096; byte packetId = 1;
-        long tranId; bool inTran; long rowCount;
+        long tranId; bool inTran; long rowCount; long prepared;
         readonly Dictionary<string, List<(string Name, string Mode)>> procs = new Dictionary<string, List<(string, string)>>(StringComparer.OrdinalIgnoreCase);
 
         public Session(TcpClient c) { tcp = c; net = c.GetStream(); }
@@ -324,6 +324,17 @@ namespace SqlServerStandIn
         /// <summary>Runs one MariaDB command and writes all its result sets and its row count.</summary>
         void Execute(MySqlCommand cmd, byte done, int curCmd)
         {
+            // The binary protocol hands back a FLOAT's full value, the text protocol only 6 significant
+            // digits: so the command is prepared where MariaDB allows it and it reads no user variable
+            // (MySqlConnector would take one for a parameter). The numbered comment makes each text
+            // new, so that no prepared statement runs twice: on a second run MariaDB skips the column
+            // definitions and MySqlConnector's cached ones may have been overwritten meanwhile.
+            // The statements are freed with the connection (start-db.sh raises max_prepared_stmt_count).
+            if (!System.Text.RegularExpressions.Regex.IsMatch(cmd.CommandText, @"(?<![@\w])@(?!@|_[pa]\d)"))
+            {
+                cmd.CommandText += "\n/* " + (++prepared) + " */";
+                try { cmd.Prepare(); } catch (MySqlException) { }
+            }
             using (var rd = cmd.ExecuteReader())
             {
                 long rows = -1;

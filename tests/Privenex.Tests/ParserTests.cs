@@ -21,7 +21,7 @@ namespace Privenex.Tests
         {
             return "<Declaracion><Valor>" + nro + "</Valor><Estado>" + estado + "</Estado><FechaEstado>" + fechaEstado +
                 "</FechaEstado><FechaOficializacion>05/03/2020</FechaOficializacion><CuitDespa>20111111112</CuitDespa>" +
-                "<FobImporte>1.234,5</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo><Manifiesto>M" + nro + "</Manifiesto></Declaracion>";
+                "<FobImporte>98.765,43</FobImporte><FobMoneda>DOL</FobMoneda><PesoBruto>10,5</PesoBruto><Tipo>2</Tipo><Manifiesto>M" + nro + "</Manifiesto></Declaracion>";
         }
 
         [Fact]
@@ -38,7 +38,7 @@ namespace Privenex.Tests
             Assert.Equal("CANC", a["Estado"]);
             Assert.Equal(empresa, a["Empresa_ID"]);
             Assert.Equal(new DateTime(2020, 3, 5), a["FECHA_OFICIALIZACION"]);
-            Assert.Equal(1234.5f, a["FOB"]);
+            Assert.Equal(98765.43f, a["FOB"]);
             Assert.Equal(10.5f, a["PESO_BRUTO"]);
             Assert.Equal(2, a["Tipo"]);
             Assert.Equal("M" + prefijo + "A", a["Manifiesto"]);
