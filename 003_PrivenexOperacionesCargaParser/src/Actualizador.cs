@@ -17,11 +17,6 @@ namespace Privenex.Operaciones.Carga.Parser
     /// </summary>
     public class Actualizador
     {
-        /// <summary>
-        /// Hold dates are kept as the XML's text and read in Spanish format, as ParserConsulta reads
-        /// the other dates.
-        /// </summary>
-        private CultureInfo CulturaEspañol = new CultureInfo("es-ES");
         
         /// <summary>
         /// Runs states, then expiry dates, then holds. A failure in one row never stops the later
@@ -202,7 +197,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             DateTime Fecha;
                             // A date that does not parse is stored as null rather than failing the
                             // row.
-                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, ParserConsulta.CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 Bloqueo.FechaIntervencion = Fecha;
                             }
@@ -212,7 +207,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             }
 
                             DateTime FechaVen;
-                            if (DateTime.TryParse(HB.FechaVencimiento, CulturaEspañol, DateTimeStyles.None, out FechaVen))
+                            if (DateTime.TryParse(HB.FechaVencimiento, ParserConsulta.CulturaEspañol, DateTimeStyles.None, out FechaVen))
                             {
                                 Bloqueo.FechaVencimiento = FechaVen;
                             }
@@ -242,7 +237,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             Bloqueo.Estado = EstadoBloqueo;
                             DateTime Fecha;
 
-                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, ParserConsulta.CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 Bloqueo.FechaIntervencion = Fecha;
                             }
@@ -280,7 +275,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             CambioEstadoBloqueo.Fecha = HB.Consulta.Fecha;
                             DateTime Fecha;
 
-                            if (DateTime.TryParse(HB.FechaIntervencion, CulturaEspañol, DateTimeStyles.None, out Fecha))
+                            if (DateTime.TryParse(HB.FechaIntervencion, ParserConsulta.CulturaEspañol, DateTimeStyles.None, out Fecha))
                             {
                                 CambioEstadoBloqueo.FechaIntervencion = Fecha;
                             }

@@ -20,7 +20,7 @@ namespace Privenex.Operaciones.Carga.Parser
         /// Numbers and dates from the XML are read in Spanish format. For example, "1.234,56" reads
         /// as 1234.56 and "05/03/2020" reads as 5 March.
         /// </summary>
-        private CultureInfo CulturaEspañol = new CultureInfo("es-ES");
+        internal static readonly CultureInfo CulturaEspañol = new CultureInfo("es-ES");
         
         public void ParsearConsultaVencimientos()
         {
