@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 using Privenex.Util.Log;
 namespace Privenex.Util.LiveUpdate
 {
@@ -30,6 +31,8 @@ namespace Privenex.Util.LiveUpdate
                     SqlScript = SqlScript.Replace("\r\ngO\r\n", "1478963214789632147896321");
                     SqlScript = SqlScript.Replace("\r\nGo\r\n", "1478963214789632147896321");
                     SqlScript = SqlScript.Replace("\r\nGO\r\n", "1478963214789632147896321");
+                    // A GO line with spaces around it, a bare line break or none at the end of the script.
+                    SqlScript = Regex.Replace(SqlScript, @"^[ \t]*go[ \t]*(\r?\n|\z)", "1478963214789632147896321", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
                     string[] sqls = SqlScript.Split(new string[] { "1478963214789632147896321" }, StringSplitOptions.RemoveEmptyEntries);
                     GenerateProgressEventArgs args = new GenerateProgressEventArgs(totalScript, sqls.GetLength(0), 0);

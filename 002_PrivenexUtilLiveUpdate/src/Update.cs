@@ -11,7 +11,7 @@ namespace Privenex.Util.LiveUpdate
     public class Update
     {
         // Address of the update server: appSettings "servidorActualizacion" of the program's config file.
-        static readonly string Servidor = ConfigurationManager.AppSettings["servidorActualizacion"] ?? "http://updates.example/sistemas/clientes/";
+        static readonly string Servidor = ConfigurationManager.AppSettings["servidorActualizacion"] ?? "https://updates.example/sistemas/clientes/";
         string _bufferXml = null;
         bool loadXml = false;
         String _Folder = "";
@@ -38,10 +38,11 @@ namespace Privenex.Util.LiveUpdate
                 req.ContentType = "application/x-www-form-urlencoded";
                 req.ContentLength = 0; // Mono sends no Content-Length for an empty POST otherwise (411 Length Required)
 
-                HttpWebResponse response = (HttpWebResponse)req.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                _bufferXml = reader.ReadToEnd();
-                reader.Close();
+                using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    _bufferXml = reader.ReadToEnd();
+                }
                 loadXml = true;
                 return _bufferXml;
             }
@@ -90,8 +91,7 @@ namespace Privenex.Util.LiveUpdate
             }
             else
             {
-                new Exception("Previamente debe llamar al metodo loadXmlFromUrl para obtener el xml a parsear");
-                return null;
+                throw new Exception("Previamente debe llamar al metodo loadXmlFromUrl para obtener el xml a parsear");
             }
         }
 

@@ -52,7 +52,7 @@ namespace Privenex.Util.LiveUpdate
                             {
                                 versionStr = myreader["Version"].ToString();
                                 char[] delimitador = { '.' }; //Text must be delimited by this character
-                                versionStr = versionStr.Remove(versionStr.LastIndexOfAny(delimitador, 1), 1);
+                                versionStr = String.Join("", versionStr.Split(delimitador));
                             }
                         }
                         if (versionStr != null)
@@ -96,7 +96,7 @@ namespace Privenex.Util.LiveUpdate
                             {
                                 versionStr = myreader["Version"].ToString();
                                 char[] delimitador = { '.' }; //Text must be delimited by this character
-                                versionStr = versionStr.Remove(versionStr.LastIndexOfAny(delimitador, 1), 1);
+                                versionStr = String.Join("", versionStr.Split(delimitador));
                             }
                         }
                         if (versionStr != null)

@@ -63,8 +63,9 @@ namespace Privenex.Util.LiveUpdate
         }
 
         /// <summary>
-        /// The opened connection is assigned only to the parameter, so the shared SqlConn field
-        /// keeps its value. The transaction begun here is still stored in the shared field.
+        /// With no connection given, the shared SqlConn is used (fetched and stored there when
+        /// there is none), so it stays with the shared transaction begun here and is closed by
+        /// whoever ends it.
         /// </summary>
         public static int ExecuteNonQuerySeguimiento(String sql, SqlConnection sqlConn)
         {
@@ -72,7 +73,7 @@ namespace Privenex.Util.LiveUpdate
             {
                 if (sqlConn == null)
                 {
-                    sqlConn = Configuracion.Connection;
+                    sqlConn = UtilSql.sqlConn = UtilSql.sqlConn ?? Configuracion.Connection;
                     if (sqlConn.State == ConnectionState.Closed)
                     {
                         sqlConn.Open();

@@ -57,6 +57,7 @@ namespace Privenex.Util.LiveUpdate
                     }
 
                 }
+                DialogResult = DialogResult.OK;
                 Close();
             }
 
@@ -82,7 +83,7 @@ namespace Privenex.Util.LiveUpdate
             string pathSqlScript = Configuracion.getAppPath() + "\\Sqls";
             if (!Directory.Exists(pathSqlScript))
             {
-                Directory.CreateDirectory("Sqls");                 
+                Directory.CreateDirectory(pathSqlScript);                 
             }
             doHeaderGrilla();
             frmLoadScript(pathSqlScript);
@@ -126,6 +127,15 @@ namespace Privenex.Util.LiveUpdate
         {
             Close();
             setCancel(true);
+        }
+
+        // Closed from the window with scripts pending (not by Aceptar): counts as cancelled.
+        private void frmUpdate_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK && _list != null && _list.Count > 0)
+            {
+                setCancel(true);
+            }
         }
 
         #region Windows Forms Designer generated code
@@ -189,6 +199,7 @@ namespace Privenex.Util.LiveUpdate
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Actializador de Base de datos";
             this.Load += new System.EventHandler(this.frmUpdate_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmUpdate_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dgvDirectorio)).EndInit();
             this.ResumeLayout(false);
 

@@ -1,8 +1,8 @@
 -- Privenex main database: schema version for LiveUpdate.
 --
--- VersionBD returns one row with the column Version, text of the form "<digit>.<digits>".
--- DA/Version.getVersion and LiveUpdate's UpdateSql.getVersion both remove the dot (only a dot at
--- position 0 or 1) and read the rest as an int, so "1.0" is version 10 and an update script
+-- VersionBD returns one row with the column Version, text of the form "<digits>.<digits>".
+-- DA/Version.getVersion and LiveUpdate's UpdateSql.getVersion both remove the dots and read the
+-- rest as an int, so "1.0" is version 10 and an update script
 -- named e.g. Seguimiento_11.sql is applied next. A script that changes the schema ends with
 --     UPDATE VersionBD SET Version = '1.1';
 -- (the table and the procedure share the name; MariaDB keeps them apart).

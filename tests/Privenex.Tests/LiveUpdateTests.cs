@@ -30,7 +30,7 @@ namespace Privenex.Tests
             Assert.Equal(new[] { "Privenex_3.sql", "Privenex_12.sql" }, scripts.Select(s => s.NameFile));
         }
 
-        // A folder of scripts {name: text}, each batch of the text ending in "\r\nGO\r\n"; {0} stands for the table.
+        // A folder of scripts {name: text}, each batch of the text ending in a GO line; {0} stands for the table.
         static string Carpeta(string tabla, params string[] nombreYTexto)
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
@@ -59,8 +59,8 @@ namespace Privenex.Tests
             string tabla = Tabla();
             string folder = Carpeta(tabla,
                 "Prueba_3.sql", "INSERT INTO {0} (Id, Nombre) VALUES (3, N'vieja')\r\nGO\r\n",
-                "Prueba_11.sql", "INSERT INTO {0} (Id, Nombre) VALUES (2, N'once')\r\nGO\r\nUPDATE {0} SET Nombre = N'uno' WHERE Id = 1\r\nGO\r\n",
-                "Prueba_9.sql", "CREATE TABLE {0} (Id INT NOT NULL, Nombre NVARCHAR(20) NULL)\r\nGO\r\nINSERT INTO {0} (Id, Nombre) VALUES (1, N'nueve')\r\nGO\r\n");
+                "Prueba_11.sql", "INSERT INTO {0} (Id, Nombre) VALUES (2, N'once')\r\nGO\r\nUPDATE {0} SET Nombre = N'uno' WHERE Id = 1\r\nGO",
+                "Prueba_9.sql", "CREATE TABLE {0} (Id INT NOT NULL, Nombre NVARCHAR(20) NULL)\r\nGO  \r\nINSERT INTO {0} (Id, Nombre) VALUES (1, N'nueve')\ngo\n");
             try
             {
                 List<AFileSqlUpdate> scripts = FileSqlUpdateDA.getFileSql(folder, "Prueba", 8);
@@ -99,7 +99,7 @@ namespace Privenex.Tests
             string tabla = Tabla();
             string folder = Carpeta(tabla,
                 "Generica_2.sql", "CREATE TABLE {0} (Id INT NOT NULL)\r\nGO\r\n",
-                "Generica_12.sql", "INSERT INTO {0} (Id) VALUES (12)\r\nGO\r\n",
+                "Generica_12.sql", "INSERT INTO {0} (Id) VALUES (12)\r\nGO",
                 "Prueba_13.sql", "DROP TABLE {0}\r\nGO\r\n");
             using (SqlConnection generica = new SqlConnection(Configuracion.ConnectionStringGenerica))
             {
@@ -159,11 +159,32 @@ namespace Privenex.Tests
         }
 
         [Fact]
-        public void parseXml_GivesNullWithNoServer()
+        public void parseXml_ThrowsWithNoServer()
         {
             Update update = new Update { Folder = "Cliente" };
             Assert.Null(update.loadXmlFromUrl());
-            Assert.Null(update.parseXml());
+            Assert.Throws<Exception>(() => update.parseXml());
+        }
+
+        [Fact]
+        public void ExecuteNonQuerySeguimiento_WithNoConnectionTwiceKeepsOneConnectionAndTransaction()
+        {
+            string tabla = Tabla();
+            Db.Ejecutar("CREATE TABLE " + tabla + " (Id INT NOT NULL)");
+            try
+            {
+                UtilSql.ExecuteNonQuerySeguimiento("INSERT INTO " + tabla + " (Id) VALUES (1)", null);
+                UtilSql.ExecuteNonQuerySeguimiento("INSERT INTO " + tabla + " (Id) VALUES (2)", null);
+                UtilSql.SqlTran.Commit();
+                Assert.Equal(2, Db.Consultar("SELECT Id FROM " + tabla).Rows.Count);
+            }
+            finally
+            {
+                UtilSql.SqlConn?.Dispose();
+                UtilSql.SqlConn = null;
+                UtilSql.SqlTran = null;
+                Db.Ejecutar("DROP TABLE IF EXISTS " + tabla);
+            }
         }
 
         [Fact]

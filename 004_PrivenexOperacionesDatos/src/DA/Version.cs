@@ -43,11 +43,9 @@ namespace Privenex.Operaciones.Datos.DA
                           {
                               Version = dr["Version"].ToString();
                               char[] delimiter = new char[]{'.'};
-                              // LastIndexOfAny searches backward from index 1, so only a dot at
-                              // index 0 or 1 is removed. For example, "1.5" becomes "15", which is
-                              // returned as 15. With no dot there, the index is -1, Remove throws,
-                              // and the catch returns -1.
-                              Version = Version.Remove(Version.LastIndexOfAny(delimiter,1),1);
+                              // Every dot is removed. For example, "1.5" becomes "15" and "10.2"
+                              // becomes "102".
+                              Version = String.Join("", Version.Split(delimiter));
                               
                           }
                       }
