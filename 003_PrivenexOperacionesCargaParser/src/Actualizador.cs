@@ -4,6 +4,8 @@ using log4net;
 using Privenex.Util.Log;
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.Globalization;
 using System.Linq;
 using Privenex.Operaciones.Modelo.Vistas;
@@ -48,10 +50,6 @@ namespace Privenex.Operaciones.Carga.Parser
                     // The returned id is the shipment that was updated or created. The state
                     // change inserted below is tied to that id.
                     int desId = SqlFactory.getHistorialDespachoDA().ActualizarDespacho(H.HistorialDespachos, H.UsuarioID, H.EmpresaID);
-                    // Marked processed straight after the update. If inserting the state change
-                    // then throws, the row is not picked up again and the error table is the only
-                    // record.
-                    SqlFactory.getHistorialDespachoDA().ActualizarEstadoHistorialDespacho(H.HistorialDespachos.ID);
 
                     // The state date parsed from the XML is preferred. When it was missing or
                     // unparseable, the date of the query that produced the row is used instead.
@@ -66,6 +64,9 @@ namespace Privenex.Operaciones.Carga.Parser
                         // it like any other failure of this row.
                         SqlFactory.getDespachoDA().InsertarCambioEstado(consultaAFIP.Fecha, H.HistorialDespachos.Estado, desId);
                     }
+                    // Marked processed only after the state change is inserted, so a row whose
+                    // state change throws is picked up again on the next run.
+                    SqlFactory.getHistorialDespachoDA().ActualizarEstadoHistorialDespacho(H.HistorialDespachos.ID);
 
                 }
                 catch (Exception E)
@@ -246,6 +247,16 @@ namespace Privenex.Operaciones.Carga.Parser
                                 Bloqueo.FechaIntervencion = null;
                             }
 
+                            DateTime FechaVen;
+                            if (DateTime.TryParse(HB.FechaVencimiento, ParserConsulta.CulturaEspañol, DateTimeStyles.None, out FechaVen))
+                            {
+                                Bloqueo.FechaVencimiento = FechaVen;
+                            }
+                            else
+                            {
+                                Bloqueo.FechaVencimiento = null;
+                            }
+
                             if (HB.MostrarMotivo.Trim() == "S")
                             {
                                 Bloqueo.MostrarMotivo = true;
@@ -295,11 +306,16 @@ namespace Privenex.Operaciones.Carga.Parser
                 }
                 catch (Exception E)
                 {
-                    // If saving fails, the additions stay tracked in the shared context and are
-                    // attempted again at the next SaveChanges in this loop.
                     SqlFactory.getErrorServicioDA().Insertar(E.Message, E.ToString(),DateTime.Now,HB.Consulta.ID,0,HB.ID);
+                    // The row's unsaved changes are dropped from the shared context, so the next
+                    // SaveChanges in this loop does not attempt them again.
+                    foreach (DbEntityEntry Entrada in db.ChangeTracker.Entries().Where(C => C.State != EntityState.Unchanged).ToList())
+                    {
+                        if (Entrada.State == EntityState.Added) Entrada.State = EntityState.Detached; else Entrada.Reload();
+                    }
                 }
             }
+            db.Dispose();
 
         }
 

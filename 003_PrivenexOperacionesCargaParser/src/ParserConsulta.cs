@@ -5,7 +5,10 @@ using log4net;
 using Privenex.Util.Log;
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.Globalization;
+using System.Linq;
 
 namespace Privenex.Operaciones.Carga.Parser
 {
@@ -377,8 +380,8 @@ namespace Privenex.Operaciones.Carga.Parser
 
                         MyLog.getLog().Debug("ParsearConsultaBloqueos() - Guardar Datos");
 
-                        // Rows are saved once per query. A failure loses that query's rows but
-                        // leaves them tracked, so the next query's save retries them.
+                        // Rows are saved once per query. A failure loses that query's rows, which
+                        // the catch drops from the context so the next query's save does not retry them.
                         db.SaveChanges();
 
                         MyLog.getLog().Debug("ParsearConsultaBloqueos() - Datos Guardados");
@@ -388,11 +391,17 @@ namespace Privenex.Operaciones.Carga.Parser
                     SqlFactory.getConsultaAFIPDA().ConsultaAFIPProcesada(Consulta.ID);
 
                 }
-                catch (Exception)
+                catch (Exception E)
                 {
+                    SqlFactory.getErrorServicioDA().Insertar(E.Message, E.ToString(), DateTime.Now, Consulta.ID, 0, 0);
+                    foreach (DbEntityEntry Entrada in db.ChangeTracker.Entries().Where(C => C.State == EntityState.Added).ToList())
+                    {
+                        Entrada.State = EntityState.Detached;
+                    }
                 }//Fin del Try
 
             }//Fin del for
+            db.Dispose();
 
         }//Fin del Metodo
 

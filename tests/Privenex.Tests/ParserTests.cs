@@ -75,17 +75,21 @@ namespace Privenex.Tests
             Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialDespachosItems WHERE NroDespacho = @p0 AND Procesado = 0", prefijo).Rows.Count);
         }
 
+        private string Bloqueo(string nro, string estado, string vencimiento = "20/12/2020", string motivo = "Motivo")
+        {
+            return "<TercerosOrganismos><iddtext>" + nro + "</iddtext><fvencimiento>" + vencimiento + "</fvencimiento><Bloqueo><codBloqueo>" + prefijo +
+                "</codBloqueo><descBloqueo>Intervención</descBloqueo><codEstadoInt>" + estado + "</codEstadoInt><descEstadoInt>Estado " + estado + "</descEstadoInt>" +
+                "<entidadbloq>SENASA</entidadbloq><fInterv>20/03/2020</fInterv><mostrarMotivo>S</mostrarMotivo><descRech>" + motivo + "</descRech>" +
+                "<descRech_part>Parcial</descRech_part></Bloqueo></TercerosOrganismos>";
+        }
+
         [Fact]
         public void Bloqueos_SeAplicanACadaDespachoConSuCambioDeEstado()
         {
             Encolar(1, Declaracion(prefijo + "A", "OFIC", "06/03/2020") + Declaracion(prefijo + "B", "OFIC", "06/03/2020"));
-            string bloqueo = "<TercerosOrganismos><iddtext>{0}</iddtext><fvencimiento>20/12/2020</fvencimiento><Bloqueo><codBloqueo>" + prefijo +
-                "</codBloqueo><descBloqueo>Intervención</descBloqueo><codEstadoInt>{1}</codEstadoInt><descEstadoInt>Estado {1}</descEstadoInt>" +
-                "<entidadbloq>SENASA</entidadbloq><fInterv>20/03/2020</fInterv><mostrarMotivo>S</mostrarMotivo><descRech>Motivo</descRech>" +
-                "<descRech_part>Parcial</descRech_part></Bloqueo></TercerosOrganismos>";
-            Encolar(5, string.Format(bloqueo, prefijo + "A", "1") + string.Format(bloqueo, prefijo + "B", "1"));
+            Encolar(5, Bloqueo(prefijo + "A", "1") + Bloqueo(prefijo + "B", "1"));
             Program.Main(new string[0]);
-            Encolar(5, string.Format(bloqueo, prefijo + "A", "2"));
+            Encolar(5, Bloqueo(prefijo + "A", "2", "15/01/2021"));
             Program.Main(new string[0]);
             // A run with nothing new queued parses no hold query again.
             Program.Main(new string[0]);
@@ -96,6 +100,7 @@ namespace Privenex.Tests
             DataTable a = Db.Consultar(consulta, prefijo + "A"), b = Db.Consultar(consulta, prefijo + "B");
             Assert.Equal(1, a.Rows.Count);
             Assert.Equal("2", a.Rows[0]["EstadoCodigo"]);
+            Assert.Equal(new DateTime(2021, 1, 15), a.Rows[0]["FechaVencimiento"]);
             Assert.Equal("1", b.Rows[0]["EstadoCodigo"]);
             Assert.Equal(prefijo, b.Rows[0]["TipoCodigo"]);
             Assert.Equal("SENASA", b.Rows[0]["Entidad"]);
@@ -109,6 +114,28 @@ namespace Privenex.Tests
             Assert.Equal(new[] { "1", "2" }, Db.Consultar(cambios, prefijo + "A").Rows.Cast<DataRow>().Select(r => (string)r[0]));
             Assert.Equal(new[] { "1" }, Db.Consultar(cambios, prefijo + "B").Rows.Cast<DataRow>().Select(r => (string)r[0]));
             Assert.Equal(0, Db.Consultar("SELECT * FROM HistorialBloqueos WHERE NroDespacho LIKE @p0 AND Procesado = 0", prefijo + "%").Rows.Count);
+        }
+
+        [Fact]
+        public void Bloqueos_UnaConsultaOUnaFilaQueNoSeGuardaNoDetieneALasSiguientes()
+        {
+            Encolar(1, Declaracion(prefijo + "A", "OFIC", "06/03/2020") + Declaracion(prefijo + "B", "OFIC", "06/03/2020"));
+            // A dispatch number longer than its column: the query's rows can't be saved.
+            int larga = Encolar(5, Bloqueo(prefijo + new string('9', 300), "1"));
+            // A reason that a constraint refuses: that hold can't be saved.
+            int rechazada = Encolar(5, Bloqueo(prefijo + "A", "1", "20/12/2020", "Rechazado " + prefijo));
+            Db.Ejecutar("UPDATE ConsultaAFIP SET Fecha = @p1 WHERE ID = @p0", rechazada, DateTime.Now.AddMinutes(-1));
+            Encolar(5, Bloqueo(prefijo + "B", "1"));
+            Db.Ejecutar("ALTER TABLE Bloqueo ADD CONSTRAINT " + prefijo + " CHECK (DescripcionRech <> 'Rechazado " + prefijo + "')");
+            try { Program.Main(new string[0]); }
+            finally { Db.Ejecutar("ALTER TABLE Bloqueo DROP CONSTRAINT " + prefijo); }
+
+            Assert.Equal(1, Db.Consultar("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", larga).Rows.Count);
+            Assert.Equal(1, Db.Consultar("SELECT * FROM ErrorServicio WHERE ConsultaID = @p0", rechazada).Rows.Count);
+            string bloqueos = "SELECT B.ID FROM Bloqueo B JOIN Despacho D ON D.ID = B.DespachoID WHERE D.NroDespacho = @p0";
+            Assert.Equal(0, Db.Consultar(bloqueos, prefijo + "A").Rows.Count);
+            Assert.Equal(1, Db.Consultar(bloqueos, prefijo + "B").Rows.Count);
+            Assert.Equal(1, Db.Consultar("SELECT * FROM HistorialBloqueos WHERE NroDespacho = @p0 AND Procesado = 0", prefijo + "A").Rows.Count);
         }
 
         [Fact]
