@@ -283,7 +283,7 @@ namespace Privenex.Tests
                 Assert.False(da.ClienteActivo(nuevo));
                 Assert.Equal(0, da.CantidadAdicionalesHabilitados(nuevo));
 
-                ejecutar($"INSERT INTO Clientes (ClaveCliente, CLServicioCortadoSN) VALUES ({activo}, 's'), ({cortado}, 'N')");
+                ejecutar($"INSERT INTO Clientes (ClaveCliente, CLServicioCortadoSN) VALUES ({activo}, 'N'), ({cortado}, 's ')");
                 ejecutar($"INSERT INTO CLIENTESAbonos (AbClaveCliente, AbCodigoAbono) VALUES ({activo}, '3301'), ({activo}, '3302'), ({activo}, '33'), ({activo}, '4433'), ({cortado}, '3301')");
                 Assert.True(da.ClienteActivo(activo));
                 Assert.False(da.ClienteActivo(cortado));

@@ -19,9 +19,10 @@ namespace Privenex.Operaciones.Datos.DA
             conexionSql.EjecutarQuery("Select CLServicioCortadoSN from Clientes where ClaveCliente = " + ID);
             if (conexionSql.DataSet.Tables[0].Rows.Count > 0)
             {
-                // Comparison ignores case and surrounding spaces, so "s " also counts as S; any
-                // other value, or no matching client, gives false.
-                if (conexionSql.DataSet.Tables[0].Rows[0][0].ToString().ToUpper().Trim() == "S")
+                // A client is active unless its service is cut: "S" (ignoring case and surrounding
+                // spaces, so "s " also counts) gives false, any other value true; no matching
+                // client gives false.
+                if (conexionSql.DataSet.Tables[0].Rows[0][0].ToString().ToUpper().Trim() != "S")
                 {
                     return true;
                 }

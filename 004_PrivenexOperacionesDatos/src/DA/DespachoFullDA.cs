@@ -12,8 +12,8 @@ namespace Privenex.Operaciones.Datos.DA
     public class DespachoFullDA
     {
         /// <summary>
-        /// Any null argument is sent as a missing value, not DBNull, because AddWithValue with null
-        /// omits the value; the aduana argument is never sent.
+        /// A null argument is sent as DBNull, which filters nothing; the aduana argument is never
+        /// sent.
         /// </summary>
         public List<DespachoFull> SelectSearch(string cuitdespachante, string cuitimpoexpo, DateTime? fechainicialOficializacion, DateTime? fechafinOficializacion, string vendedor, string agentetransporte, string numerotransporte, string documentotransporte, string nrodespacho, string estado, string destinacion, string aduana)
         {
@@ -31,19 +31,17 @@ namespace Privenex.Operaciones.Datos.DA
                         cmd.CommandType = System.Data.CommandType.StoredProcedure;
                         cmd.CommandText = "sp_DespachoFullLoadSearch";
                         cmd.CommandTimeout = 10;
-                        cmd.Parameters.AddWithValue("@CUIT_DESPACHANTE", cuitdespachante);
-                        cmd.Parameters.AddWithValue("@CUIT_IMPOEXPO", cuitimpoexpo);
-                        // The parameter name ends in a space, and it has to match exactly what the
-                        // stored procedure declares.
-                        cmd.Parameters.AddWithValue("@FECHA_OFICIALIZACION_INI ", fechainicialOficializacion);
-                        cmd.Parameters.AddWithValue("@FECHA_OFICIALIZACION_FIN", fechafinOficializacion);
-                        cmd.Parameters.AddWithValue("@VENDEDOR", vendedor);
-                        cmd.Parameters.AddWithValue("@AGENTE_TRANSPORTE", agentetransporte);
-                        cmd.Parameters.AddWithValue("@NUMERO_TRANSPORTE", numerotransporte);
-                        cmd.Parameters.AddWithValue("@DOCUMENTO_TRANSPORTE", documentotransporte);
-                        cmd.Parameters.AddWithValue("@NroDespacho", nrodespacho);
-                        cmd.Parameters.AddWithValue("@Estado", estado);
-                        cmd.Parameters.AddWithValue("@Destinacion", destinacion);
+                        cmd.Parameters.AddWithValue("@CUIT_DESPACHANTE", (object)cuitdespachante ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@CUIT_IMPOEXPO", (object)cuitimpoexpo ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@FECHA_OFICIALIZACION_INI", (object)fechainicialOficializacion ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@FECHA_OFICIALIZACION_FIN", (object)fechafinOficializacion ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@VENDEDOR", (object)vendedor ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@AGENTE_TRANSPORTE", (object)agentetransporte ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@NUMERO_TRANSPORTE", (object)numerotransporte ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@DOCUMENTO_TRANSPORTE", (object)documentotransporte ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@NroDespacho", (object)nrodespacho ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@Estado", (object)estado ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@Destinacion", (object)destinacion ?? DBNull.Value);
                         // Arrival date, manifest and transport medium are always sent as DBNull,
                         // so this search never filters on them.
                         cmd.Parameters.AddWithValue("@FechaArribo", DBNull.Value);

@@ -465,7 +465,7 @@ namespace Privenex.Operaciones.Datos.DA
         }
 
         /// <summary>
-        /// Errors are logged and swallowed, so the caller gets no signal that the delete failed.
+        /// Errors are logged and thrown again, so the caller knows the delete failed.
         /// </summary>
         public void Eliminar(int ID)
         {
@@ -479,6 +479,7 @@ namespace Privenex.Operaciones.Datos.DA
             catch (Exception e)
             {
                 MyLog.getLog().Error(e.ToString());
+                throw;
             }
         }
 

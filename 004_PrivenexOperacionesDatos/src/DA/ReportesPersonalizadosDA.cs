@@ -198,9 +198,9 @@ namespace Privenex.Operaciones.Datos.DA
                     command.Parameters.AddWithValue("@Creadoel", reportespersonalizados.Creadoel);
                     command.Parameters.AddWithValue("@ModificadoPor", reportespersonalizados.ModificadoPor);
                     command.Parameters.AddWithValue("@ModificadoEl", reportespersonalizados.ModificadoEl);
-                    command.Parameters.AddWithValue("@Nombre", reportespersonalizados.Nombre);
-                    command.Parameters.AddWithValue("@Campos", reportespersonalizados.Campos);
-                    command.Parameters.AddWithValue("@Notas", reportespersonalizados.Notas);
+                    command.Parameters.AddWithValue("@Nombre", (object)reportespersonalizados.Nombre ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Campos", (object)reportespersonalizados.Campos ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Notas", (object)reportespersonalizados.Notas ?? DBNull.Value);
 
 
 
@@ -256,16 +256,16 @@ namespace Privenex.Operaciones.Datos.DA
 
 
 
-                    // AddWithValue infers each SQL type from the .NET value, and a null reference
-                    // property makes that call throw rather than send NULL.
+                    // AddWithValue infers each SQL type from the .NET value; a null text property
+                    // is sent as DBNull, since a null value would count as not supplied.
                     command.Parameters.AddWithValue("@ID", reportespersonalizados.ID);
                     command.Parameters.AddWithValue("@CreadoPor", reportespersonalizados.CreadoPor);
                     command.Parameters.AddWithValue("@Creadoel", reportespersonalizados.Creadoel);
                     command.Parameters.AddWithValue("@ModificadoPor", reportespersonalizados.ModificadoPor);
                     command.Parameters.AddWithValue("@ModificadoEl", reportespersonalizados.ModificadoEl);
-                    command.Parameters.AddWithValue("@Nombre", reportespersonalizados.Nombre);
-                    command.Parameters.AddWithValue("@Campos", reportespersonalizados.Campos);
-                    command.Parameters.AddWithValue("@Notas", reportespersonalizados.Notas);
+                    command.Parameters.AddWithValue("@Nombre", (object)reportespersonalizados.Nombre ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Campos", (object)reportespersonalizados.Campos ?? DBNull.Value);
+                    command.Parameters.AddWithValue("@Notas", (object)reportespersonalizados.Notas ?? DBNull.Value);
 
                     // The count can be 0 when no row has this ID, or reflect SET NOCOUNT inside
                     // the procedure; only -1 marks an exception.

@@ -2,8 +2,12 @@ using System.Data.Entity.Migrations;
 namespace Privenex.Operaciones.Datos.Migrations {
 public partial class InitialCreate18 : DbMigration {
     public override void Up() {
-        // The composite foreign key and its index must be removed before the Despachante primary
-        // key they reference can be dropped.
+        // The composite foreign keys and their indexes must be removed before the Despachante
+        // primary key they reference can be dropped.
+        DropForeignKey("dbo.Despacho", new [] {"CUIT_DESPACHANTE",
+        "UsuarioID",}, "dbo.Despachante");
+        DropIndex("dbo.Despacho", new [] {"CUIT_DESPACHANTE",
+        "UsuarioID",});
         DropForeignKey("dbo.EmpresaDespachante", new [] {"Despachante_CUIT_DESPACHANTE",
         "Despachante_UsuarioID",}, "dbo.Despachante");
         DropIndex("dbo.EmpresaDespachante", new [] {"Despachante_CUIT_DESPACHANTE",
@@ -22,6 +26,7 @@ public partial class InitialCreate18 : DbMigration {
         "Despachante_CUIT_DESPACHANTE",});
         // Deleting a Despachante also deletes its EmpresaDespachante rows.
         AddForeignKey("dbo.EmpresaDespachante", "Despachante_CUIT_DESPACHANTE", "dbo.Despachante", "CUIT_DESPACHANTE", cascadeDelete: true);
+        AddForeignKey("dbo.Despacho", "CUIT_DESPACHANTE", "dbo.Despachante", "CUIT_DESPACHANTE");
         CreateIndex("dbo.Despacho", "CUIT_DESPACHANTE");
         CreateIndex("dbo.EmpresaDespachante", "Despachante_CUIT_DESPACHANTE");
         // Dropped last, once no key, index or foreign key refers to it.

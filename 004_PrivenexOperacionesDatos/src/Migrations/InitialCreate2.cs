@@ -16,6 +16,9 @@ namespace Privenex.Operaciones.Datos.Migrations
             DropIndex("dbo.Despacho", new[] { "CUIT_DESPACHANTE" });
             DropPrimaryKey("dbo.Despachante", new[] { "CUIT_DESPACHANTE" });
             AddPrimaryKey("dbo.Despachante", new[] { "CUIT_DESPACHANTE", "UsuarioID" });
+            // The foreign key is rebuilt on the new key, as Down expects to drop it.
+            CreateIndex("dbo.Despacho", new[] { "CUIT_DESPACHANTE", "UsuarioID" });
+            AddForeignKey("dbo.Despacho", new[] { "CUIT_DESPACHANTE", "UsuarioID" }, "dbo.Despachante");
         }
         
         public override void Down()

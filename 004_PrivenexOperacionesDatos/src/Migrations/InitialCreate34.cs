@@ -6,9 +6,9 @@ namespace Privenex.Operaciones.Datos.Migrations
     {
         public override void Up()
         {
-            // Non-nullable with no default, so rows already in Bloqueo get zero, which fails the
-            // foreign key on Despacho.
-            AddColumn("dbo.Bloqueo", "Despacho_ID", c => c.Int(nullable: false));
+            // Nullable, so rows already in Bloqueo get NULL, which the foreign key on Despacho
+            // accepts.
+            AddColumn("dbo.Bloqueo", "Despacho_ID", c => c.Int());
             AddForeignKey("dbo.Bloqueo", "Despacho_ID", "dbo.Despacho", "ID");
             CreateIndex("dbo.Bloqueo", "Despacho_ID");
         }

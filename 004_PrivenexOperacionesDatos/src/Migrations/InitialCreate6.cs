@@ -7,7 +7,7 @@ namespace Privenex.Operaciones.Datos.Migrations
     
     /// <summary>
     /// Replaces the MontivoDeAnulacion column with MotivoDeAnulacion on both shipment tables,
-    /// keeping the same 50-character string type.
+    /// keeping the same 50-character string type and the values.
     /// </summary>
     public sealed class InitialCreate6 : DbMigration, IMigrationMetadata
     {
@@ -30,9 +30,11 @@ namespace Privenex.Operaciones.Datos.Migrations
         
         public override void Up()
         {
-            // The new columns are added before the old ones are dropped.
+            // The new columns are added and filled from the old ones before those are dropped.
             AddColumn("dbo.Despacho", "MotivoDeAnulacion", c => c.String(maxLength: 50));
             AddColumn("dbo.HistorialDespachos", "MotivoDeAnulacion", c => c.String(maxLength: 50));
+            Sql("UPDATE dbo.Despacho SET MotivoDeAnulacion = MontivoDeAnulacion");
+            Sql("UPDATE dbo.HistorialDespachos SET MotivoDeAnulacion = MontivoDeAnulacion");
             DropColumn("dbo.Despacho", "MontivoDeAnulacion");
             DropColumn("dbo.HistorialDespachos", "MontivoDeAnulacion");
         }
@@ -45,6 +47,8 @@ namespace Privenex.Operaciones.Datos.Migrations
         {
             AddColumn("dbo.HistorialDespachos", "MontivoDeAnulacion", c => c.String(maxLength: 50));
             AddColumn("dbo.Despacho", "MontivoDeAnulacion", c => c.String(maxLength: 50));
+            Sql("UPDATE dbo.HistorialDespachos SET MontivoDeAnulacion = MotivoDeAnulacion");
+            Sql("UPDATE dbo.Despacho SET MontivoDeAnulacion = MotivoDeAnulacion");
             DropColumn("dbo.HistorialDespachos", "MotivoDeAnulacion");
             DropColumn("dbo.Despacho", "MotivoDeAnulacion");
         }
