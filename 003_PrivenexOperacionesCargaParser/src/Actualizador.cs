@@ -311,7 +311,14 @@ namespace Privenex.Operaciones.Carga.Parser
                     // SaveChanges in this loop does not attempt them again.
                     foreach (DbEntityEntry Entrada in db.ChangeTracker.Entries().Where(C => C.State != EntityState.Unchanged).ToList())
                     {
-                        if (Entrada.State == EntityState.Added) Entrada.State = EntityState.Detached; else Entrada.Reload();
+                        if (Entrada.State == EntityState.Added)
+                        {
+                            Entrada.State = EntityState.Detached;
+                        }
+                        else
+                        {
+                            Entrada.Reload();
+                        }
                     }
                 }
             }
