@@ -4,7 +4,7 @@
 # Idempotent: what is already running is left running; the schema is always reloaded.
 #
 #   PRIVENEX_DB           main database (default Privenex), dropped and recreated from
-#                         004_PrivenexOperacionesDatos/sql/*.sql (name order) on every run
+#                         Privenex.Operaciones.Datos/sql/*.sql (name order) on every run
 #   PRIVENEX_DB_GENERICA  (default PrivenexGenerica)  empty database
 #   PRIVENEX_DB_CLIENTES  (default PrivenexClientes)  loaded from stubs/sql/clientes.sql
 #   A run with the default PRIVENEX_DB recreates the last two from scratch as well; a run with
@@ -102,10 +102,10 @@ load() { # database file
 say "loading database $MAIN"
 recreate "$MAIN"
 shopt -s nullglob
-FILES=("$ROOT"/004_PrivenexOperacionesDatos/sql/*.sql)
+FILES=("$ROOT"/Privenex.Operaciones.Datos/sql/*.sql)
 shopt -u nullglob
 if [ ${#FILES[@]} -eq 0 ]; then
-  say "no 004_PrivenexOperacionesDatos/sql/*.sql yet: $MAIN stays empty"
+  say "no Privenex.Operaciones.Datos/sql/*.sql yet: $MAIN stays empty"
 else
   while IFS= read -r f; do load "$MAIN" "$f"; done < <(printf '%s\n' "${FILES[@]}" | LC_ALL=C sort)
 fi
