@@ -179,7 +179,7 @@ namespace Privenex.Operaciones.Carga.Parser
                             FechaEstado = default(DateTime);
                             // An unparseable date becomes null, not the default date.
                             // ActualizarEstados relies on this to fall back to the query date.
-                            System.Nullable<DateTime> FechaEstado2 = new System.Nullable<DateTime>();
+                            DateTime? FechaEstado2 = null;
 
                             if (DateTime.TryParse(D.FechaEstado, CulturaEspañol, DateTimeStyles.None, out FechaEstado))
                             {
@@ -188,7 +188,7 @@ namespace Privenex.Operaciones.Carga.Parser
 
 
                             FechaOficializacion = default(DateTime);
-                            System.Nullable<DateTime> FechaOficializacion2 = new System.Nullable<DateTime>();
+                            DateTime? FechaOficializacion2 = null;
 
                             if (DateTime.TryParse(D.FechaOficializacion, CulturaEspañol, DateTimeStyles.None, out FechaOficializacion))
                             {
@@ -196,22 +196,22 @@ namespace Privenex.Operaciones.Carga.Parser
                             }
 
                             float PesoGuia = default(float);
-                            System.Nullable<float> PesoGuia2 = new System.Nullable<float>();
+                            float? PesoGuia2 = null;
 
                             float PesoBruto = default(float);
-                            System.Nullable<float> PesoBruto2 = new System.Nullable<float>();
+                            float? PesoBruto2 = null;
 
                             float TotalBultos = default(float);
-                            System.Nullable<float> TotalBultos2 = new System.Nullable<float>();
+                            float? TotalBultos2 = null;
 
                             float FleteImporte = default(float);
-                            System.Nullable<float> FleteImporte2 = new System.Nullable<float>();
+                            float? FleteImporte2 = null;
 
                             float FobImporte = default(float);
-                            System.Nullable<float> FobImporte2 = new System.Nullable<float>();
+                            float? FobImporte2 = null;
 
                             float SeguroImporte = default(float);
-                            System.Nullable<float> SeguroImporte2 = new System.Nullable<float>();
+                            float? SeguroImporte2 = null;
 
                             // Weights and package counts use float style, which allows a sign,
                             // decimals and an exponent but no thousands separators. The money

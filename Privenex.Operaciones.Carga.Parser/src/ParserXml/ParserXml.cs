@@ -18,7 +18,7 @@ namespace Privenex.MOA.ParserXml
             XmlNodeList errores = cargar(xml).GetElementsByTagName("Error");
             if (errores.Count > 0)
             {
-                XmlElement codigo = ((XmlElement)errores[0])["Codigo"];
+                XmlElement codigo = errores[0]["Codigo"];
                 parseMsg.codigo = codigo == null ? 0 : Convert.ToInt32(codigo.InnerText.Trim());
             }
             return parseMsg;
