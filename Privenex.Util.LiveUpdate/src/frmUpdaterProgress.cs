@@ -39,7 +39,7 @@ namespace Privenex.Util.LiveUpdate
             InitializeComponent();
            
         }
-        private void frmGenerarReporte_Load(object sender, EventArgs e)
+        private void frmUpdaterProgress_Load(object sender, EventArgs e)
         {
             backgroundWorker1.RunWorkerAsync();            
         }
@@ -157,7 +157,7 @@ namespace Privenex.Util.LiveUpdate
             this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
             this.backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
             // 
-            // frmGenerarReporte
+            // frmUpdaterProgress
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -166,12 +166,12 @@ namespace Privenex.Util.LiveUpdate
             this.Controls.Add(this.lblArchivo);
             this.Controls.Add(this.pbCopiandoArchivo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
-            this.Name = "frmGenerarReporte";
+            this.Name = "frmUpdaterProgress";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "frmGenerarReporte";
-            this.Load += new System.EventHandler(this.frmGenerarReporte_Load);
+            this.Load += new System.EventHandler(this.frmUpdaterProgress_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
