@@ -102,11 +102,11 @@ namespace Privenex.Util.LiveUpdate
             dgvDirectorio.AutoGenerateColumns = false;
             dgvDirectorio.AllowUserToDeleteRows = false;
 
-            DataGridViewTextBoxColumn Tipo = new DataGridViewTextBoxColumn();
-            Tipo.DataPropertyName = "Nombre";
-            Tipo.HeaderText = "Nombre";
-            this.dgvDirectorio.Columns.Add(Tipo);
-            Tipo.Width = 200; 
+            DataGridViewTextBoxColumn colNombre = new DataGridViewTextBoxColumn();
+            colNombre.DataPropertyName = "Nombre";
+            colNombre.HeaderText = "Nombre";
+            this.dgvDirectorio.Columns.Add(colNombre);
+            colNombre.Width = 200; 
         }
 
         private void llenarGrilla(List<AFileSqlUpdate> list)
