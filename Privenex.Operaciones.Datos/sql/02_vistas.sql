@@ -1,6 +1,6 @@
 -- Privenex main database: views.
 --
--- DespachoFull: one row per dispatch with the columns DespachoFullDA.loadd reads
+-- DespachoFull: one row per dispatch with the columns DespachoFullDA.loadDespachoFull reads
 -- ("Select * from DespachoFull"). FechaVencimiento is the earliest expiry of the dispatch's
 -- items; items are linked by NroDespacho (DespachoItems.Despacho_ID is not always filled), and a
 -- dispatch without items has NULL there. FOB, FLETE, SEGURO, TOTAL_BULTOS and the weights are

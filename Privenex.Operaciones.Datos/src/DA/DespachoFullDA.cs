@@ -50,7 +50,7 @@ namespace Privenex.Operaciones.Datos.DA
                         dr = cmd.ExecuteReader();
                         while (dr.Read())
                         {
-                            DespachoFull det = loadd(dr);
+                            DespachoFull det = loadDespachoFull(dr);
                             filas.Add(det);
                         }
                         return filas;
@@ -77,7 +77,7 @@ namespace Privenex.Operaciones.Datos.DA
         public List<DespachoFull> selectAll()
         {
             var dr = default(SqlDataReader);
-            List<DespachoFull> manifestostodos = new List<DespachoFull>();
+            List<DespachoFull> filas = new List<DespachoFull>();
             try
             {
                 clsSQL conexionSql = ConnectionFactory.getInstancia.getConnection();
@@ -95,24 +95,24 @@ namespace Privenex.Operaciones.Datos.DA
                         dr = cmd.ExecuteReader();
                         while (dr.Read())
                         {
-                            DespachoFull det = loadd(dr);
-                            manifestostodos.Add(det);
+                            DespachoFull det = loadDespachoFull(dr);
+                            filas.Add(det);
                         }
-                        return manifestostodos;
+                        return filas;
                     }
                 }
             }
             catch (Exception ex)
             {
                 MyLog.getLog().Error(ex.ToString());
-                return manifestostodos;
+                return filas;
             }
             finally
             {
             }
         }
 
-        public DespachoFull loadd(SqlDataReader dr)
+        public DespachoFull loadDespachoFull(SqlDataReader dr)
         {
             DespachoFull c = new DespachoFull();
             if (!Convert.IsDBNull(dr["ID"]))
