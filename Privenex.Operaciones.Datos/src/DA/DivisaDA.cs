@@ -13,12 +13,12 @@ namespace Privenex.Operaciones.Datos.DA
         /// </summary>
         public List<Divisa> Seleccionar()
         {
-            clsSQL parametros = ConnectionFactory.getInstancia.getConnection();
-            parametros.InicializarParametros();
-            parametros.LlamarStoredProcedure("SeleccionarDivisas");
+            clsSQL conexionSql = ConnectionFactory.getInstancia.getConnection();
+            conexionSql.InicializarParametros();
+            conexionSql.LlamarStoredProcedure("SeleccionarDivisas");
 
             List<Divisa> listDivisas = new List<Divisa>();
-            foreach (DataRow row in parametros.DataSet.Tables[0].Rows)
+            foreach (DataRow row in conexionSql.DataSet.Tables[0].Rows)
             {
                 Divisa divisa = new Divisa();
                 // int.Parse fails on a NULL ID, because DBNull converts to an empty string. The

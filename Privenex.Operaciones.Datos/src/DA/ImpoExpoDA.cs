@@ -48,12 +48,12 @@ namespace Privenex.Operaciones.Datos.DA
                         paramID.Direction = ParameterDirection.Output;
                         // The procedure's RETURN value lands here; a positive value is treated as
                         // failure, while zero or negative counts as success.
-                        SqlParameter S = comando.Parameters.Add("@Return", SqlDbType.Int);
-                        S.Direction = ParameterDirection.ReturnValue;
+                        SqlParameter returnParam = comando.Parameters.Add("@Return", SqlDbType.Int);
+                        returnParam.Direction = ParameterDirection.ReturnValue;
                         comando.ExecuteNonQuery();
                         // Output and return parameters are only filled after execution completes,
                         // so they are read after ExecuteNonQuery.
-                        if (Convert.ToInt32(S.Value) > 0)
+                        if (Convert.ToInt32(returnParam.Value) > 0)
                         {
                             MyLog.getLog().Error("Error");
                             return -1;

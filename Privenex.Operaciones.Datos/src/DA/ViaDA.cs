@@ -19,10 +19,10 @@ namespace Privenex.Operaciones.Datos.DA
       List<Via> retCol = new List<Via>();
       foreach (DataRow drFila in conex.DataSet.Tables[0].Rows)
       {
-        Via vie = new Via();
-        vie.VIA	= drFila["VIA"].ToString();
-        vie.DESCRIPCION	= drFila["DESCRIPCION"].ToString();
-        retCol.Add(vie);
+        Via via = new Via();
+        via.VIA	= drFila["VIA"].ToString();
+        via.DESCRIPCION	= drFila["DESCRIPCION"].ToString();
+        retCol.Add(via);
       }
       return retCol;
     }
