@@ -138,8 +138,7 @@ namespace Privenex.Operaciones.Datos.DA
 
                     while (dr.Read())
                     {
-                        var obj = new UserProfile();
-                                obj = loadUserProfile(dr);
+                        UserProfile obj = loadUserProfile(dr);
                         lista.Add(obj);
                     }
 
