@@ -393,14 +393,14 @@ END $$
 DROP PROCEDURE IF EXISTS InsertarImpoExpo $$
 CREATE PROCEDURE InsertarImpoExpo(IN p_Cuit VARCHAR(128), IN p_Nombre VARCHAR(255), IN p_UsuarioID INT)
 BEGIN
-    INSERT INTO ImpoExpo (CUIT_IMPOEXPO, NOMBRE, UsuarioID) VALUES (p_Cuit, p_Nombre, COALESCE(p_UsuarioID, 0));
+    DECLARE v_ID INT;
+    CALL sp_ImpoExpoInsert(p_Cuit, p_Nombre, p_UsuarioID, v_ID);
 END $$
 
 DROP PROCEDURE IF EXISTS ModificarImpoExpo $$
 CREATE PROCEDURE ModificarImpoExpo(IN p_ID INT, IN p_NuevoCuit VARCHAR(128), IN p_NuevoNombre VARCHAR(255), IN p_NuevoUsuarioID INT)
 BEGIN
-    UPDATE ImpoExpo SET CUIT_IMPOEXPO = p_NuevoCuit, NOMBRE = p_NuevoNombre, UsuarioID = COALESCE(p_NuevoUsuarioID, 0)
-    WHERE ID = p_ID;
+    CALL sp_ImpoExpoUpdate(p_NuevoCuit, p_NuevoNombre, p_NuevoUsuarioID, p_ID);
 END $$
 
 DROP PROCEDURE IF EXISTS EliminarImpoExpo $$
@@ -531,22 +531,20 @@ END $$
 DROP PROCEDURE IF EXISTS InsertarCuitAFIP $$
 CREATE PROCEDURE InsertarCuitAFIP(IN p_Cuit VARCHAR(128), IN p_Nombre VARCHAR(255), IN p_UsuarioID INT)
 BEGIN
-    INSERT INTO CuitAFIP (CUIT, Descripcion, UsuarioID, UserName)
-    VALUES (p_Cuit, p_Nombre, COALESCE(p_UsuarioID, 0), (SELECT UserName FROM UserProfile WHERE UserId = p_UsuarioID));
+    DECLARE v_ID INT;
+    CALL sp_CuitAFIPInsert(v_ID, p_Cuit, p_Nombre, p_UsuarioID);
 END $$
 
 DROP PROCEDURE IF EXISTS ModificarCuitAFIP $$
 CREATE PROCEDURE ModificarCuitAFIP(IN p_ID INT, IN p_Cuit VARCHAR(128), IN p_Nombre VARCHAR(255), IN p_UsuarioID INT)
 BEGIN
-    UPDATE CuitAFIP SET CUIT = p_Cuit, Descripcion = p_Nombre, UsuarioID = COALESCE(p_UsuarioID, 0),
-        UserName = (SELECT UserName FROM UserProfile WHERE UserId = p_UsuarioID)
-    WHERE ID = p_ID;
+    CALL sp_CuitAFIPUpdate(p_ID, p_Cuit, p_Nombre, p_UsuarioID);
 END $$
 
 DROP PROCEDURE IF EXISTS EliminarCuitAFIP $$
 CREATE PROCEDURE EliminarCuitAFIP(IN p_ID INT)
 BEGIN
-    DELETE FROM CuitAFIP WHERE ID = p_ID;
+    CALL sp_CuitAFIPDelete(p_ID);
 END $$
 
 DROP PROCEDURE IF EXISTS sp_CuitAFIPInsert $$
